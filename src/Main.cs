@@ -280,7 +280,7 @@ public partial class Main : Script {
         var rnd_gs = GetRandomIntInRange(0, 0);
         switch(rnd_gs) {
             case 0:
-                GangSelectorMusic = new System.Media.SoundPlayer(@"scripts\GangMod\Sound\soyouwannabeagangster.wav");
+                GangSelectorMusic = new System.Media.SoundPlayer(@"scripts/GangMod/Sound/soyouwannabeagangster.wav");
                 GangSelectorMusic.PlayLooping();
                 break;
         }
