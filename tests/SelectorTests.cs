@@ -152,5 +152,9 @@ public class SelectorTests
         Assert.Equal(Relationship.Neutral, RelationshipOf("AMBIENT_GANG_FAMILY", "AMBIENT_GANG_BALLAS"));
         Press(Keys.J);
         Assert.DoesNotContain("Menu:", Shown());
+        JoinFamilies();
+        Shown();
+        Press(Keys.J);
+        Assert.Contains("Active Gangs  [ ]", Shown());
     }
 }

@@ -2,7 +2,6 @@
 // work on the stand-in world.
 using System;
 using System.Text;
-using GTA.Math;
 
 namespace GTA.Native
 {

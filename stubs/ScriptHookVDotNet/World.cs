@@ -70,7 +70,7 @@ namespace GTA
 
         public static Camera CreateCamera(Vector3 position, Vector3 rotation, float fov)
         {
-            var camera = new Camera(position, rotation, fov);
+            var camera = new Camera(position);
             Cameras.Add(camera);
             return camera;
         }
@@ -295,10 +295,9 @@ namespace GTA
 
     public sealed class Camera
     {
-        internal Camera(Vector3 position, Vector3 rotation, float fov) { Position = position; Rotation = rotation; Fov = fov; }
+        internal Camera(Vector3 position) { Position = position; }
 
-        internal readonly Vector3 Position, Rotation;
-        internal readonly float Fov;
+        internal readonly Vector3 Position;
         internal Entity Target;
         internal string Shaking;
 
