@@ -316,6 +316,11 @@ public partial class Main : Script
             // cleared below, so the context key cannot act on a stale target.
             if (Game.Player.IsAiming && Target.Exists() && Target.IsAlive && Target.IsHuman)
             {
+                // Both flags are cleared first, so a target that is neither in the player's gang
+                // nor a homie leaves no action enabled from the ped aimed at before it.
+                CanRecruitHomie = false;
+                CanDismissHomie = false;
+
                 if (CurrentPlayerGangIndex == 0) // if this player is in the Families gang...
                 {
                     // A ped still in the ambient gang group of the player's own gang can be

@@ -185,6 +185,7 @@ public partial class Main : Script
                 Backup[i].Task.FleeFrom(Game.Player.Character);
                 Backup[i].MarkAsNoLongerNeeded();
                 Backup.RemoveAt(i);
+                i--;
             }
         }
 
@@ -205,6 +206,7 @@ public partial class Main : Script
                 Backup[i].CurrentBlip.Remove();
                 Backup[i].MarkAsNoLongerNeeded();
                 Backup.RemoveAt(i);
+                i--;
             }
         }
     }
@@ -236,14 +238,14 @@ public partial class Main : Script
                 CurrentPlayerGangName = "AMBIENT_GANG_MEXICAN";
             }
 
-            Ped[] CurrentLocalPeds = World.GetNearbyPeds(Game.Player.Character, 3f);
+            Ped[] CurrentLocalPeds = World.GetNearbyPeds(Game.Player.Character, 10f);
             if (CurrentLocalPeds.Length > 0)
             {
                 // Only the first ped returned by the search is considered for interaction.
                 Ped Current = CurrentLocalPeds[0];
-                // GetNearbyPeds already limits the search by radius, but the distance is checked
-                // again so that the else branch can tell a ped that has moved just outside range
-                // apart from one that is far away.
+                // The search reaches past the 4.5 reset distance, and the distance is checked
+                // against 3 so that the else branch can tell a ped that has moved just outside
+                // range apart from one that is far away.
                 if (World.GetDistance(Game.Player.Character.Position, Current.Position) <= 3f)
                 {
                     if (Current.Exists() && Current.IsHuman && Current.RelationshipGroup == Function.Call<int>(Hash.GET_HASH_KEY, "COP"))

@@ -224,14 +224,16 @@ public partial class Main : Script
         Function.Call(Hash._DISPLAY_HELP_TEXT_FROM_STRING_LABEL, 0, 0, 1, -1);
     }
 
+    // One Random serves every call: a new one seeded from the system clock on each call gave the
+    // same number to every call within one clock tick.
+    Random rand = new Random();
+
     /// <summary>
     /// Both ends of the range are inclusive: (1, 3) can return 1, 2 or 3. If max is int.MaxValue,
     /// max + 1 wraps to int.MinValue, and Next then throws because min is greater than max.
     /// </summary>
     private int GetRandomIntInRange(int min, int max)
     {
-        // A new Random is created on every call and seeded from the system clock.
-        Random rand = new Random();
         return rand.Next(min, max + 1);
     }
 }

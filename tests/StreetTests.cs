@@ -39,9 +39,13 @@ public class StreetTests
     {
         Start();
         JoinFamilies();
+        var member = Host.SpawnPed("g_m_y_famfor_01", "AMBIENT_GANG_FAMILY");
         var balla = Host.SpawnPed("g_m_y_ballaeast_01", "AMBIENT_GANG_BALLAS");
         var dead = Host.SpawnPed("g_m_y_famfor_01", "AMBIENT_GANG_FAMILY");
         Host.Kill(dead);
+        // The aim moves straight from a recruitable member onto the others.
+        Host.Aim(member);
+        Press(Keys.None);
         Shown();
 
         foreach (var ped in new[] { balla, dead })
@@ -139,5 +143,9 @@ public class StreetTests
         Press(Keys.E);
 
         Assert.Equal("Speech: player says " + line, Shown().Trim());
+        // Walked away, the player has no one beside to talk to.
+        Host.Goto(Character.Position.X - 6f, Character.Position.Y);
+        Press(Keys.None, Keys.E);
+        Assert.Equal("", Shown());
     }
 }
