@@ -96,7 +96,7 @@ public class InteractionMenuTests
         Press(Keys.None);
         Assert.False(crew[0].CurrentBlip.Exists());
         Host.Kill(Character);
-        Press(Keys.None, Keys.None);
+        Press(Keys.None);
         Assert.All(crew.Skip(1), p => Assert.Equal("flee from player", p.Activity));
         Assert.All(crew.Skip(1), p => Assert.False(p.CurrentBlip.Exists()));
     }
