@@ -829,8 +829,7 @@ public partial class Main
 
 
 
-		// The lists are named dcf, but they fill the DNF menu.
-		var cgf_dcf_head_l = new System.Collections.Generic.List<object>()
+		var cgf_dnf_head_l = new System.Collections.Generic.List<object>()
 		{
 			"1",
 			"2",
@@ -840,7 +839,7 @@ public partial class Main
 			"6"
 		};
 
-		var cgf_dcf_torso_l = new System.Collections.Generic.List<object>()
+		var cgf_dnf_torso_l = new System.Collections.Generic.List<object>()
 		{
 			"Green Plaid",
 			"Green & White Plaid",
@@ -850,7 +849,7 @@ public partial class Main
 			"White Jersey"
 		};
 
-		var cgf_dcf_leg_l = new System.Collections.Generic.List<object>()
+		var cgf_dnf_leg_l = new System.Collections.Generic.List<object>()
 		{
 			"Dark Blue Jeans",
 			"Black Jeans",
@@ -860,7 +859,7 @@ public partial class Main
 			"Green Shorts"
 		};
 
-		var cgf_dcf_hat_l = new System.Collections.Generic.List<object>()
+		var cgf_dnf_hat_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Black Feud Hat",
@@ -871,7 +870,7 @@ public partial class Main
 			"White Beanie"
 		};
 
-		var cgf_dcf_glasses_l = new System.Collections.Generic.List<object>()
+		var cgf_dnf_glasses_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Sunglasses"
@@ -879,11 +878,11 @@ public partial class Main
 
 		// This menu has no accessory list, so there are five list items and Select & Continue sits
 		// at index 5, not 6.
-		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgf_dcf_head_l, 0));
-		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgf_dcf_torso_l, 0));
-		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgf_dcf_leg_l, 0));
-		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgf_dcf_hat_l, 0));
-		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgf_dcf_glasses_l, 0));
+		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgf_dnf_head_l, 0));
+		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgf_dnf_torso_l, 0));
+		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgf_dnf_leg_l, 0));
+		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgf_dnf_hat_l, 0));
+		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(this.GangSelectorFamiliesDNFAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgf_dnf_glasses_l, 0));
 
 		this.GangSelectorFamiliesDNFAppearanceMenu.AddItem(new UIMenuItem("Select & Continue"));
 
@@ -1064,8 +1063,7 @@ public partial class Main
 
 
 
-		// The lists are named cgf_esb, but they fill the Ballas ESB menu.
-		var cgf_esb_head_l = new System.Collections.Generic.List<object>()
+		var cgb_esb_head_l = new System.Collections.Generic.List<object>()
 		{
 			"1",
 			"2",
@@ -1075,7 +1073,7 @@ public partial class Main
 			"6"
 		};
 
-		var cgf_esb_torso_l = new System.Collections.Generic.List<object>()
+		var cgb_esb_torso_l = new System.Collections.Generic.List<object>()
 		{
 			"Purple & White Striped T-Shirt",
 			"Purple & Striped T-Shirt",
@@ -1087,7 +1085,7 @@ public partial class Main
 			"Black Tank Top"
 		};
 
-		var cgf_esb_leg_l = new System.Collections.Generic.List<object>()
+		var cgb_esb_leg_l = new System.Collections.Generic.List<object>()
 		{
 			"Dark Jeans",
 			"Light Jeans",
@@ -1095,7 +1093,7 @@ public partial class Main
 			"Black Shorts"
 		};
 
-		var cgf_esb_hat_l = new System.Collections.Generic.List<object>()
+		var cgb_esb_hat_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Purple Bandana",
@@ -1106,18 +1104,18 @@ public partial class Main
 			"Black Panic Hat"
 		};
 
-		var cgf_esb_glasses_l = new System.Collections.Generic.List<object>()
+		var cgb_esb_glasses_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Sunglasses"
 		};
 
 		// There is no accessory list, so Select & Continue is at index 5.
-		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgf_esb_head_l, 0));
-		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgf_esb_torso_l, 0));
-		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgf_esb_leg_l, 0));
-		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgf_esb_hat_l, 0));
-		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgf_esb_glasses_l, 0));
+		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgb_esb_head_l, 0));
+		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgb_esb_torso_l, 0));
+		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgb_esb_leg_l, 0));
+		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgb_esb_hat_l, 0));
+		this.GangSelectorBallasESBAppearanceMenu.AddItem(this.GangSelectorBallasESBAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgb_esb_glasses_l, 0));
 
 		this.GangSelectorBallasESBAppearanceMenu.AddItem(new UIMenuItem("Select & Continue"));
 
@@ -1299,7 +1297,7 @@ public partial class Main
 
 
 
-		var cgf_ocb_head_l = new System.Collections.Generic.List<object>()
+		var cgb_ocb_head_l = new System.Collections.Generic.List<object>()
 		{
 			"1",
 			"2",
@@ -1309,7 +1307,7 @@ public partial class Main
 			"6"
 		};
 
-		var cgf_ocb_torso_l = new System.Collections.Generic.List<object>()
+		var cgb_ocb_torso_l = new System.Collections.Generic.List<object>()
 		{
 			"Purple Jacket",
 			"Black Jacket",
@@ -1320,20 +1318,20 @@ public partial class Main
 			"Boars Logo T-Shirt"
 		};
 
-		var cgf_ocb_leg_l = new System.Collections.Generic.List<object>()
+		var cgb_ocb_leg_l = new System.Collections.Generic.List<object>()
 		{
 			"Light Blue Jeans",
 			"Dark Jeans",
 			"Dark Blue Jeans"
 		};
 
-		var cgf_ocb_accessory_l = new System.Collections.Generic.List<object>()
+		var cgb_ocb_accessory_l = new System.Collections.Generic.List<object>()
 		{
 			"Gold Cross Necklace",
 			"Silver Cross Necklace"
 		};
 
-		var cgf_ocb_hat_l = new System.Collections.Generic.List<object>()
+		var cgb_ocb_hat_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Purple Boars Hat",
@@ -1344,19 +1342,19 @@ public partial class Main
 			"Black Bandana"
 		};
 
-		var cgf_ocb_glasses_l = new System.Collections.Generic.List<object>()
+		var cgb_ocb_glasses_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Sunglasses"
 		};
 
 		// Six list items put Select & Continue at index 6.
-		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgf_ocb_head_l, 0));
-		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgf_ocb_torso_l, 0));
-		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgf_ocb_leg_l, 0));
-		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuAccessoryListItem = new UIMenuListItem("Accessory", cgf_ocb_accessory_l, 0));
-		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgf_ocb_hat_l, 0));
-		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgf_ocb_glasses_l, 0));
+		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgb_ocb_head_l, 0));
+		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgb_ocb_torso_l, 0));
+		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgb_ocb_leg_l, 0));
+		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuAccessoryListItem = new UIMenuListItem("Accessory", cgb_ocb_accessory_l, 0));
+		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgb_ocb_hat_l, 0));
+		this.GangSelectorBallasOCBAppearanceMenu.AddItem(this.GangSelectorBallasOCBAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgb_ocb_glasses_l, 0));
 
 		this.GangSelectorBallasOCBAppearanceMenu.AddItem(new UIMenuItem("Select & Continue"));
 
@@ -1542,7 +1540,7 @@ public partial class Main
 
 
 
-		var cgf_srb_head_l = new System.Collections.Generic.List<object>()
+		var cgb_srb_head_l = new System.Collections.Generic.List<object>()
 		{
 			"1",
 			"2",
@@ -1555,7 +1553,7 @@ public partial class Main
 		// Hair uses component slot 2. The list order puts "None" last, at index 3, where it
 		// selects drawable 1 rather than clearing anything. Moving "None" to the front would
 		// require reordering the cases below as well.
-		var cgf_srb_hair_l = new System.Collections.Generic.List<object>()
+		var cgb_srb_hair_l = new System.Collections.Generic.List<object>()
 		{
 			"Purple Hair Bandana",
 			"Black Hair Bandana",
@@ -1563,7 +1561,7 @@ public partial class Main
 			"None"
 		};
 
-		var cgf_srb_torso_l = new System.Collections.Generic.List<object>()
+		var cgb_srb_torso_l = new System.Collections.Generic.List<object>()
 		{
 			"Gray Hoodie",
 			"Purple Hoodie",
@@ -1573,7 +1571,7 @@ public partial class Main
 			"Purple Sleeveless"
 		};
 
-		var cgf_srb_leg_l = new System.Collections.Generic.List<object>()
+		var cgb_srb_leg_l = new System.Collections.Generic.List<object>()
 		{
 			"Blue Jeans",
 			"Gray Jeans",
@@ -1583,7 +1581,7 @@ public partial class Main
 			"Gray Shorts"
 		};
 
-		var cgf_srb_accessory_l = new System.Collections.Generic.List<object>()
+		var cgb_srb_accessory_l = new System.Collections.Generic.List<object>()
 		{
 			"Gold Watch",
 			"Silver Watch",
@@ -1593,7 +1591,7 @@ public partial class Main
 			"Gold Necklace"
 		};
 
-		var cgf_srb_hat_l = new System.Collections.Generic.List<object>()
+		var cgb_srb_hat_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Black Beanie",
@@ -1601,7 +1599,7 @@ public partial class Main
 			"White Beanie"
 		};
 
-		var cgf_srb_glasses_l = new System.Collections.Generic.List<object>()
+		var cgb_srb_glasses_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Black Shades",
@@ -1611,13 +1609,13 @@ public partial class Main
 
 		// Hair is inserted second, which shifts every later item down by one. Seven list items put
 		// Select & Continue at index 7.
-		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgf_srb_head_l, 0));
-		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuHairListItem = new UIMenuListItem("Hair", cgf_srb_hair_l, 0));
-		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgf_srb_torso_l, 0));
-		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgf_srb_leg_l, 0));
-		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuAccessoryListItem = new UIMenuListItem("Accessory", cgf_srb_accessory_l, 0));
-		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgf_srb_hat_l, 0));
-		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgf_srb_glasses_l, 0));
+		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgb_srb_head_l, 0));
+		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuHairListItem = new UIMenuListItem("Hair", cgb_srb_hair_l, 0));
+		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgb_srb_torso_l, 0));
+		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgb_srb_leg_l, 0));
+		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuAccessoryListItem = new UIMenuListItem("Accessory", cgb_srb_accessory_l, 0));
+		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgb_srb_hat_l, 0));
+		this.GangSelectorBallasSRBAppearanceMenu.AddItem(this.GangSelectorBallasSRBAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgb_srb_glasses_l, 0));
 
 		this.GangSelectorBallasSRBAppearanceMenu.AddItem(new UIMenuItem("Select & Continue"));
 
@@ -1851,7 +1849,7 @@ public partial class Main
 
 
 
-		var cgf_nsv_head_l = new System.Collections.Generic.List<object>()
+		var cgv_nsv_head_l = new System.Collections.Generic.List<object>()
 		{
 			"1",
 			"2",
@@ -1861,7 +1859,7 @@ public partial class Main
 			"6"
 		};
 
-		var cgf_nsv_torso_l = new System.Collections.Generic.List<object>()
+		var cgv_nsv_torso_l = new System.Collections.Generic.List<object>()
 		{
 			"Black Sleeveless",
 			"White Sleeveless",
@@ -1871,7 +1869,7 @@ public partial class Main
 			"Gray Striped Plaid"
 		};
 
-		var cgf_nsv_leg_l = new System.Collections.Generic.List<object>()
+		var cgv_nsv_leg_l = new System.Collections.Generic.List<object>()
 		{
 			"Blue Jeans",
 			"Gray Jeans",
@@ -1883,7 +1881,7 @@ public partial class Main
 
 		// "None" is last here, at index 4. It is a real component, drawable 2, texture 0, not a
 		// removal.
-		var cgf_nsv_accessory_l = new System.Collections.Generic.List<object>()
+		var cgv_nsv_accessory_l = new System.Collections.Generic.List<object>()
 		{
 			"Silver Necklace",
 			"Gold Necklace",
@@ -1892,7 +1890,7 @@ public partial class Main
 			"None"
 		};
 
-		var cgf_nsv_hat_l = new System.Collections.Generic.List<object>()
+		var cgv_nsv_hat_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Yellow Bandana",
@@ -1900,19 +1898,19 @@ public partial class Main
 			"White Bandana"
 		};
 
-		var cgf_nsv_glasses_l = new System.Collections.Generic.List<object>()
+		var cgv_nsv_glasses_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Sunglasses",
 		};
 
 		// Six list items put Select & Continue at index 6.
-		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgf_nsv_head_l, 0));
-		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgf_nsv_torso_l, 0));
-		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgf_nsv_leg_l, 0));
-		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuAccessoryListItem = new UIMenuListItem("Accessory", cgf_nsv_accessory_l, 0));
-		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgf_nsv_hat_l, 0));
-		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgf_nsv_glasses_l, 0));
+		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgv_nsv_head_l, 0));
+		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgv_nsv_torso_l, 0));
+		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgv_nsv_leg_l, 0));
+		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuAccessoryListItem = new UIMenuListItem("Accessory", cgv_nsv_accessory_l, 0));
+		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgv_nsv_hat_l, 0));
+		this.GangSelectorVagosNSVAppearanceMenu.AddItem(this.GangSelectorVagosNSVAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgv_nsv_glasses_l, 0));
 
 		this.GangSelectorVagosNSVAppearanceMenu.AddItem(new UIMenuItem("Select & Continue"));
 
@@ -2106,7 +2104,7 @@ public partial class Main
 
 
 
-		var cgf_lsv_head_l = new System.Collections.Generic.List<object>()
+		var cgv_lsv_head_l = new System.Collections.Generic.List<object>()
 		{
 			"1",
 			"2",
@@ -2116,7 +2114,7 @@ public partial class Main
 			"6"
 		};
 
-		var cgf_lsv_torso_l = new System.Collections.Generic.List<object>()
+		var cgv_lsv_torso_l = new System.Collections.Generic.List<object>()
 		{
 			"White Tank Top",
 			"Black Tank Top",
@@ -2125,20 +2123,20 @@ public partial class Main
 			"Yellow Jacket"
 		};
 
-		var cgf_lsv_leg_l = new System.Collections.Generic.List<object>()
+		var cgv_lsv_leg_l = new System.Collections.Generic.List<object>()
 		{
 			"Blue Jeans",
 			"Black Jeans",
 			"Dark Blue Jeans"
 		};
 
-		var cgf_lsv_accessory_l = new System.Collections.Generic.List<object>()
+		var cgv_lsv_accessory_l = new System.Collections.Generic.List<object>()
 		{
 			"Silver Necklace",
 			"Gold Necklace",
 		};
 
-		var cgf_lsv_hat_l = new System.Collections.Generic.List<object>()
+		var cgv_lsv_hat_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Yellow Hat",
@@ -2146,7 +2144,7 @@ public partial class Main
 			"Black Hat"
 		};
 
-		var cgf_lsv_glasses_l = new System.Collections.Generic.List<object>()
+		var cgv_lsv_glasses_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Black Aviators",
@@ -2155,12 +2153,12 @@ public partial class Main
 			"Sunglasses"
 		};
 
-		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgf_lsv_head_l, 0));
-		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgf_lsv_torso_l, 0));
-		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgf_lsv_leg_l, 0));
-		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuAccessoryListItem = new UIMenuListItem("Accessory", cgf_lsv_accessory_l, 0));
-		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgf_lsv_hat_l, 0));
-		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgf_lsv_glasses_l, 0));
+		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgv_lsv_head_l, 0));
+		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgv_lsv_torso_l, 0));
+		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgv_lsv_leg_l, 0));
+		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuAccessoryListItem = new UIMenuListItem("Accessory", cgv_lsv_accessory_l, 0));
+		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgv_lsv_hat_l, 0));
+		this.GangSelectorVagosLSVAppearanceMenu.AddItem(this.GangSelectorVagosLSVAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgv_lsv_glasses_l, 0));
 
 		this.GangSelectorVagosLSVAppearanceMenu.AddItem(new UIMenuItem("Select & Continue"));
 
@@ -2342,7 +2340,7 @@ public partial class Main
 
 
 
-		var cgf_esv_head_l = new System.Collections.Generic.List<object>()
+		var cgv_esv_head_l = new System.Collections.Generic.List<object>()
 		{
 			"1",
 			"2",
@@ -2352,7 +2350,7 @@ public partial class Main
 			"6"
 		};
 
-		var cgf_esv_torso_l = new System.Collections.Generic.List<object>()
+		var cgv_esv_torso_l = new System.Collections.Generic.List<object>()
 		{
 			"Khaki Unbuttoned",
 			"Blue Unbuttoned",
@@ -2362,7 +2360,7 @@ public partial class Main
 			"Yellow Plaid"
 		};
 
-		var cgf_esv_leg_l = new System.Collections.Generic.List<object>()
+		var cgv_esv_leg_l = new System.Collections.Generic.List<object>()
 		{
 			"Blue Jeans",
 			"Dark Blue Jeans",
@@ -2372,7 +2370,7 @@ public partial class Main
 			"Jean Shorts"
 		};
 
-		var cgf_esv_hat_l = new System.Collections.Generic.List<object>()
+		var cgv_esv_hat_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Yellow Bandana",
@@ -2383,7 +2381,7 @@ public partial class Main
 			"Yellow Hat"
 		};
 
-		var cgf_esv_glasses_l = new System.Collections.Generic.List<object>()
+		var cgv_esv_glasses_l = new System.Collections.Generic.List<object>()
 		{
 			"None",
 			"Sunglasses 1",
@@ -2392,11 +2390,11 @@ public partial class Main
 
 		// There is no accessory list, so there are five list items and Select & Continue is at
 		// index 5.
-		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgf_esv_head_l, 0));
-		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgf_esv_torso_l, 0));
-		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgf_esv_leg_l, 0));
-		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgf_esv_hat_l, 0));
-		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgf_esv_glasses_l, 0));
+		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuHeadListItem = new UIMenuListItem("Head", cgv_esv_head_l, 0));
+		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuTorsoListItem = new UIMenuListItem("Torso", cgv_esv_torso_l, 0));
+		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuLegListItem = new UIMenuListItem("Legs", cgv_esv_leg_l, 0));
+		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuHatListItem = new UIMenuListItem("Hat", cgv_esv_hat_l, 0));
+		this.GangSelectorVagosESVAppearanceMenu.AddItem(this.GangSelectorVagosESVAppearanceMenuGlassesListItem = new UIMenuListItem("Glasses", cgv_esv_glasses_l, 0));
 
 		this.GangSelectorVagosESVAppearanceMenu.AddItem(new UIMenuItem("Select & Continue"));
 
