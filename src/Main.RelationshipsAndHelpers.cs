@@ -5,7 +5,6 @@ using GTA.Native;
 using GTA.Math;
 using NativeUI;
 using System.Media;
-using Hash = GTA.Native.Hash;
 
 public partial class Main : Script
 {
