@@ -26,15 +26,15 @@ public partial class Main : Script
         // The car is released to the game at once, while the crew is tracked through the Backup
         // list instead.
         Car.MarkAsNoLongerNeeded();
-        // RandomTwoVariation picks the crew size, 1 meaning a lone driver and 2 meaning a driver
+        // CrewSize is the number of gang members in the car: 1 is a lone driver and 2 a driver
         // plus an armed passenger; any other value spawns nobody but still leaves the empty car.
-        int RandomTwoVariation = GetRandomIntInRange(1, 2);
+        int CrewSize = GetRandomIntInRange(1, 2);
 
         // CurrentPlayerGangIndex selects the gang, with 0 for Families, 1 for Ballas and 2 for
         // Mexican; any other value spawns only the car.
         if (CurrentPlayerGangIndex == 0)
         {
-            switch (RandomTwoVariation)
+            switch (CrewSize)
             {
                 case 1:
                     Backup1 = Car.CreatePedOnSeat(VehicleSeat.Driver, Grove[GetRandomIntInRange(0, (Grove.Count - 1))]);
@@ -85,7 +85,7 @@ public partial class Main : Script
 
         if (CurrentPlayerGangIndex == 1)
         {
-            switch (RandomTwoVariation)
+            switch (CrewSize)
             {
                 case 1:
                     Backup1 = Car.CreatePedOnSeat(VehicleSeat.Driver, Ballas[GetRandomIntInRange(0, (Ballas.Count - 1))]);
@@ -126,7 +126,7 @@ public partial class Main : Script
 
         if (CurrentPlayerGangIndex == 2)
         {
-            switch (RandomTwoVariation)
+            switch (CrewSize)
             {
                 case 1:
                     Backup1 = Car.CreatePedOnSeat(VehicleSeat.Driver, Mexican[GetRandomIntInRange(0, (Mexican.Count - 1))]);
